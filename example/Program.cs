@@ -67,7 +67,7 @@ public static class Program
         }
     }
 
-    static void Send(string name, string message) => (name == null ? null : GameObject.Find(name))?.SendMessage(message);
+    static void Send(string name, string message) => GameObject.Find(name)?.SendMessage(message);
 
     static void Print()
     {
