@@ -60,9 +60,8 @@ namespace UnityEngine
 
         static void Each(System.Action<MonoBehaviour> act)
         {
-            foreach (var o in GameObject.scene)
-                foreach (var b in o.components.OfType<MonoBehaviour>())
-                    if (o.active) act(b);
+            foreach (var b in Live<MonoBehaviour>())
+                if (b.gameObject.active) act(b);
         }
 
         static List<T> Live<T>() => GameObject.scene.Where(o => o.active).SelectMany(o => o.components.OfType<T>()).ToList();
