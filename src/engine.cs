@@ -62,7 +62,7 @@ public class engine : MonoBehaviour
     void OnCollisionEnter2D(Collision2D collision) {
         // A crash is any impact faster than 2.1 sideways or upward, or faster than 3.3 falling, so
         // downward landings get a softer limit.
-        if (obj.velocity.x > 2.1f || obj.velocity.y > 2.1f || obj.velocity.x < -2.1f || obj.velocity.y < -3.3f)
+        if (speed.x > 2.1f || speed.y > 2.1f || speed.x < -2.1f || speed.y < -3.3f)
         {
             boom.Play();
             boomPS.Play();

@@ -85,6 +85,11 @@ namespace UnityEngine
                 var box = body.GetComponent<BoxCollider2D>();
                 if (box == null) continue;
                 var touching = boxes.Where(b => b.gameObject != body.gameObject && box.Overlaps(b)).ToList();
+                if (touching.Count > 0)
+                {
+                    t.position = before;
+                    body.velocity = default;
+                }
                 foreach (var other in touching)
                 {
                     var message = box.touching.Contains(other) ? "OnCollisionStay2D" : "OnCollisionEnter2D";
@@ -92,11 +97,6 @@ namespace UnityEngine
                     other.gameObject.SendMessage(message, new Collision2D { gameObject = body.gameObject });
                 }
                 box.touching = touching;
-                if (touching.Count > 0)
-                {
-                    t.position = before;
-                    body.velocity = default;
-                }
             }
         }
     }

@@ -62,6 +62,8 @@ public class FlightTests
         foreach (var (x, y, crash) in new[] { (2.2f, 0f, true), (-2.2f, 0f, true), (0f, 2.2f, true), (0f, -3.4f, true), (2f, 2f, false), (-2f, -3.2f, false) })
         {
             ship.GetComponent<Rigidbody2D>().velocity = new Vector2(x, y);
+            ship.SendMessage("Update");
+            ship.GetComponent<Rigidbody2D>().velocity = default;
             ship.SendMessage("OnCollisionEnter2D", touch);
             Assert.Equal(crash, GlobalVariables.isdead);
             Run("space");
