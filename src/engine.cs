@@ -178,6 +178,7 @@ public class engine : MonoBehaviour
                 ispause = false;}
         }
         if (Input.GetKeyDown(KeyCode.F)) {
+            Time.timeScale = 1f;
             SceneManager.LoadScene("lvl2");
         }
 
