@@ -67,9 +67,9 @@ namespace UnityEngine
         static List<T> Live<T>() => GameObject.scene.Where(o => o.active).SelectMany(o => o.components.OfType<T>()).ToList();
 
         /// <summary>
-        /// Moves each simulated body by gravity and its forces, then sends the contacts of its box:
-        /// Enter on the first frame of an overlap, Stay on later ones; a touching body is put back
-        /// where it was before the step, with velocity zero.
+        /// Moves each simulated body by gravity and its forces; a touching body is put back where it
+        /// was before the step, with velocity zero, and then gets the contacts of its box: Enter on
+        /// the first frame of an overlap, Stay on later ones.
         /// </summary>
         static void Physics(float dt)
         {
