@@ -13,8 +13,8 @@ public class MainMenu : MonoBehaviour
         check = GameObject.Find("check");
         mainmenu = GameObject.Find("MENU");
         if (GlobalVariables.postp == true)
-            { check.gameObject.active = true; }
-        else { check.gameObject.active = false; }
+            { check.active = true; }
+        else { check.active = false; }
     }
 
     public void PlayGame() {
@@ -30,11 +30,11 @@ public class MainMenu : MonoBehaviour
     public void PPturn () {
         if (GlobalVariables.postp == true) {
             GlobalVariables.postp = false;
-            check.gameObject.active = false;
+            check.active = false;
         }
         else {
             GlobalVariables.postp = true;
-            check.gameObject.active = true;
+            check.active = true;
         }
     }
 }

@@ -98,7 +98,7 @@ public class engine : MonoBehaviour
     {
             GlobalVariables.RCS.position = new Vector3(0, -5.048f, -12.4412f);
             GlobalVariables.isdead = false;
-            GlobalVariables.RCS.transform.rotation = Quaternion.identity;
+            GlobalVariables.RCS.rotation = Quaternion.identity;
             obj.angularVelocity = 0;
             obj.velocity = new Vector2(0f, 0f);
             GlobalVariables.fuel = GlobalVariables.fuelStartMass;

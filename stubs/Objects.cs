@@ -25,8 +25,6 @@ namespace UnityEngine
             scene.Add(this);
         }
 
-        public GameObject gameObject => this;
-
         public T AddComponent<T>() where T : Component, new()
         {
             var component = new T { gameObject = this };
