@@ -28,8 +28,7 @@ public class engine : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Both LPpos and obs1 start as the pad; obs1 is then replaced by wall1 on the next line.
-        LPpos = obs1 = GameObject.Find("Landing pad").transform;
+        LPpos = GameObject.Find("Landing pad").transform;
         obs1 = GameObject.Find("wall1").transform;
         obs2 = GameObject.Find("wall2").transform;
         obs3 = GameObject.Find("wall3").transform;
