@@ -11,26 +11,26 @@ public class isdead : MonoBehaviour
     void Start()
     {
         message = GetComponent<Text>();
-        StartCoroutine(ExampleCoroutine());
+        StartCoroutine(BlinkMessage());
     }
-    IEnumerator ExampleCoroutine()
+    IEnumerator BlinkMessage()
     {
-        bool v = false;
+        bool showHint = false;
         while (true)
         {
             // The message blinks every half second by alternating between two texts while the ship
             // is dead or fuel is below zero.
             if (GlobalVariables.isdead == true || GlobalVariables.fuel < 0)
             {
-                if (v == true)
+                if (showHint == true)
                 {
                     message.text = "GAY OVER press space";
-                    v = false;
+                    showHint = false;
                 }
                 else
                 {
                     message.text = "GAY OVER";
-                    v = true;
+                    showHint = true;
                 }
             }
             else
