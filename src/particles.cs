@@ -3,13 +3,13 @@ using UnityEngine;
 public class particles : MonoBehaviour
 {
     ParticleSystem engineEffect;
-    AudioSource engineVFX;
+    AudioSource engineSound;
     // Start is called before the first frame update
     void Start()
     {
         engineEffect = GetComponent<ParticleSystem>();
         engineEffect.Stop();
-        engineVFX = GetComponent<AudioSource>();
+        engineSound = GetComponent<AudioSource>();
     }
 
     // Update is called once per frame
@@ -24,23 +24,23 @@ public class particles : MonoBehaviour
                 if (Input.GetKeyDown(KeyCode.UpArrow))
                 {
                     engineEffect.Play();
-                    engineVFX.mute = false;
+                    engineSound.mute = false;
                 }
                 if (Input.GetKeyUp(KeyCode.UpArrow))
                 {
                     engineEffect.Stop();
-                    engineVFX.mute = true;
+                    engineSound.mute = true;
                 }
             }
             else
             {
                 engineEffect.Stop();
-                engineVFX.mute = true;
+                engineSound.mute = true;
             }
         } else
         {
             engineEffect.Stop();
-            engineVFX.mute = true;
+            engineSound.mute = true;
         }
     }
 }
