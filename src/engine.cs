@@ -5,7 +5,7 @@ public class engine : MonoBehaviour
 {
     bool ispause = false;
     public float thrust = 10f;
-    Rigidbody2D obj;
+    Rigidbody2D ship;
     float coefficient;
     Rigidbody2D lleg;
     Rigidbody2D rleg;
@@ -33,7 +33,7 @@ public class engine : MonoBehaviour
         obs2 = GameObject.Find("wall2").transform;
         obs3 = GameObject.Find("wall3").transform;
 
-        obj = GetComponent<Rigidbody2D>();
+        ship = GetComponent<Rigidbody2D>();
         GlobalVariables.RCS = GetComponent<Transform>();
         // This position is overwritten by Respawn at the end of Start.
         transform.position = new Vector2(1, 1);
@@ -75,9 +75,9 @@ public class engine : MonoBehaviour
             rleg.simulated = true;
             body.simulated = true;
             cockpit.simulated = true;
-            obj.simulated = false;
+            ship.simulated = false;
             // Uses the velocity saved in the last Update, because the contact has already changed
-            // obj.velocity by now.
+            // ship.velocity by now.
             cockpit.velocity = speed;
             lleg.velocity = speed;
             rleg.velocity = speed;
@@ -98,8 +98,8 @@ public class engine : MonoBehaviour
             GlobalVariables.RCS.position = new Vector3(0, -5.048f, -12.4412f);
             GlobalVariables.isdead = false;
             GlobalVariables.RCS.rotation = Quaternion.identity;
-            obj.angularVelocity = 0;
-            obj.velocity = new Vector2(0f, 0f);
+            ship.angularVelocity = 0;
+            ship.velocity = new Vector2(0f, 0f);
             GlobalVariables.fuel = GlobalVariables.fuelStartMass;
 
             // The parts must be re-parented and their physics turned off before the main body
@@ -122,7 +122,7 @@ public class engine : MonoBehaviour
             rleg.simulated = false;
             body.simulated = false;
             cockpit.simulated = false;
-            obj.simulated = true;
+            ship.simulated = true;
 
             obs1.localPosition = new Vector3(-0.0844f, 3.72f, 338);
             obs2.localPosition = new Vector3(7.83f, 0.31f, 338);
@@ -142,7 +142,7 @@ public class engine : MonoBehaviour
             {
                 // The 144 factor makes thrust equal its value at 144 frames per second, whatever
                 // the real frame rate.
-                obj.AddForce(transform.up * thrust * Time.deltaTime * 144f * coefficient);
+                ship.AddForce(transform.up * thrust * Time.deltaTime * 144f * coefficient);
                 GlobalVariables.fuel -= 1f * Time.deltaTime;
             }
             if (Input.GetKey(KeyCode.LeftArrow)) //here is rotation
@@ -150,12 +150,12 @@ public class engine : MonoBehaviour
                 GlobalVariables.RCS.Rotate(0, 0, 100f * Time.deltaTime * coefficient, Space.Self);
                 // Damps spin by about deltaTime each frame while turning, so manual rotation isn't
                 // fought by leftover angular velocity.
-                obj.angularVelocity *= 1 - Time.deltaTime;
+                ship.angularVelocity *= 1 - Time.deltaTime;
             }
             if (Input.GetKey(KeyCode.RightArrow))
             {
                 GlobalVariables.RCS.Rotate(0, 0, -100f * Time.deltaTime * coefficient, Space.Self);
-                obj.angularVelocity *= 1 - Time.deltaTime;
+                ship.angularVelocity *= 1 - Time.deltaTime;
             }
         }
         else
@@ -181,6 +181,6 @@ public class engine : MonoBehaviour
         }
 
         // Saved after this frame's input for use by the next collision.
-        speed = obj.velocity;
+        speed = ship.velocity;
     }    
 }
